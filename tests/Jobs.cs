@@ -106,7 +106,8 @@ public class Jobs {
 		Assert.False (sound.isPlaying);
 		Run ("gyro 3");
 		Assert.Equal ((-3f, 3f), (body.velocity.x, body.velocity.y));
-		Run ("wait 10");
+		// Too fast, and within a second: no jump back.
+		Run ("gyro -3", "gyro 0", "wait 9");
 		Assert.InRange (body.velocity.x, -2.99f, -2);
 		// A line piece under the ball: the sound plays.
 		var y = (ball.transform.position.y - Camera.main.transform.position.y) / Camera.main.orthographicSize * 960 + 960;

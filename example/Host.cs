@@ -11,7 +11,7 @@ for (string line; Application.isPlaying && (line = Console.ReadLine ()) != null;
 public static class Host {
 	const int LineLayer = 8;
 
-	public static void Start (string scene) {
+	static Host () {
 		Engine.scenes["main_menu"] = MainMenu;
 		Engine.scenes["level_select"] = LevelSelect;
 		Engine.scenes["high_scores"] = HighScoreTable;
@@ -19,8 +19,9 @@ public static class Host {
 			int k = n;
 			Engine.scenes["level_" + n] = () => Level (k);
 		}
-		Engine.Load (scene, true);
 	}
+
+	public static void Start (string scene) => Engine.Load (scene, true);
 
 	// One command; each but wait and show is followed by one frame.
 	public static void Do (string line) {

@@ -123,7 +123,7 @@ namespace UnityEngine {
 		internal static List<GameObject> Live () => objs.Where (g => g.activeSelf).ToList ();
 		static List<MonoBehaviour> Behaviours () => Live ().SelectMany (g => g.comps.OfType<MonoBehaviour> ()).ToList ();
 		static void Send (string method) => Behaviours ().ForEach (b => b.Send (method));
-		internal static void Awake (GameObject g) => g.comps.OfType<MonoBehaviour> ().ToList ().ForEach (b => b.Send ("Awake"));
+		internal static void Awake (GameObject g) => g.SendMessage ("Awake");
 
 		static void Starts () {
 			foreach (var b in Behaviours ().Where (b => !b.started)) {

@@ -14,11 +14,11 @@ public class BallOnImpact : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// This is checked every frame, so Play is called on each frame the circle overlaps a
-		// whatIsObject layer.
+		// Play only on the frame the circle first overlaps a whatIsObject layer.
+		bool wasHitting = hittingObject;
 		hittingObject = Physics2D.OverlapCircle (objectCheck.position, objectCheckRadius, whatIsObject);
 
-		if (hittingObject) {
+		if (hittingObject && !wasHitting) {
 			ballSoundEffect.Play ();
 		}
 	}

@@ -114,6 +114,9 @@ public class Jobs {
 		var x = ball.transform.position.x / Camera.main.orthographicSize * 960 + 540;
 		Run ($"touch {x} {y}", "wait 1");
 		Assert.True (sound.isPlaying);
+		// Resting on it: the clip is not started again.
+		Run ("wait 3");
+		Assert.True (sound.time > 0);
 		Assert.Equal (ball.transform.position.y - 3, Camera.main.transform.position.y, 3);
 		Assert.Equal (5.56, Camera.main.orthographicSize, 2);
 	}

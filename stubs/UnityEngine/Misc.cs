@@ -96,7 +96,10 @@ namespace UnityEngine {
 
 	public class AudioSource : Behaviour {
 		public bool isPlaying;
-		public void Play () => isPlaying = true;
+		float start;
+		// Seconds since the clip last started.
+		public float time => Time.time - start;
+		public void Play () => (isPlaying, start) = (true, Time.time);
 	}
 }
 

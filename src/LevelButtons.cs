@@ -17,10 +17,9 @@ public class LevelButtons : MonoBehaviour
 	{
 
 
-		string str = LinkToScene;
 		// The scene name must end in a digit. "level_3" gives index 2, and "level_12" gives 11.
-		string LevelReuest = str.Substring (str.Length - 1, 1);
-		string LevelReuest2 = str.Substring (str.Length - 2, 2);
+		string LevelReuest = LinkToScene.Substring (LinkToScene.Length - 1, 1);
+		string LevelReuest2 = LinkToScene.Substring (LinkToScene.Length - 2, 2);
 		
 		i = int.Parse (LevelReuest);
 		
